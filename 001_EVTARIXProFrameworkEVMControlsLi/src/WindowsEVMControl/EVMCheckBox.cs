@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using EVTARIX.ProFramework.EVMControlsLib.Objects;
+
+namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
+{
+    public class EVMCheckBox : CheckBox, IEVMControl
+    {
+        public event ControlChangedEventHandler OnControlChangedEvent;
+        private System.ComponentModel.IContainer components = null;
+
+        public EVMCheckBox() : base()
+        {
+            InitializeComponent();
+        }
+
+        public void SubscribeControlToRegister(Register register, byte[] bits)
+        {
+            // Each call adds another handler, so subscribing twice to the same register runs
+            // registerBitChanged twice per change.
+            register.OnBitChangedEvent += new BitChangedEventHandler(registerBitChanged);
+
+            setRelatedRegister(register, bits);
+        }
+
+        private void registerBitChanged(object sender, BitEventArgs e)
+        {
+            // Relies on Tag holding the list of related registers; it throws if nothing was
+            // subscribed.
+            List<RelatedRegister> relatedRegister = (List<RelatedRegister>)this.Tag;
+
+            foreach (RelatedRegister item in relatedRegister)
+            {
+                bool bitFound = false;
+                for (int i = 0; i < item.bitArray.Length; i++)
+                {
+                    if (item.bitArray[i] == e.offset)
+                    {
+                        bitFound = true;
+                        break;
+                    }
+                }
+
+                if (bitFound)
+                {
+                    // Unlike the radio button, this reads from the changed bit's own offset, with
+                    // the field length as width.
+                    int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, e.offset, item.bitArray.Length);
+                    // Only a field value of exactly 1 checks the box; 2 or more leaves it
+                    // unchecked.
+                    Checked = (resultBitValue == 1) ? true : false;
+                }
+            }
+        }
+
+        private void setRelatedRegister(Register register, byte[] bits)
+        {
+            if (Tag == null)
+                Tag = new List<RelatedRegister>();
+
+            RelatedRegister relatedRegister= new RelatedRegister();
+            relatedRegister.register = register;
+            relatedRegister.bitArray = bits;
+            ((List<RelatedRegister>)Tag).Add(relatedRegister);
+        }
+
+        public void ControlChanged(Object sender, EventArgs e)
+        {
+            // No guard flag here, so setting Checked from a register change also raises
+            // OnControlChangedEvent.
+            if (OnControlChangedEvent != null)
+            {
+                List<RelatedRegister> relatedRegister = (List<RelatedRegister>)this.Tag;
+                // Checked gives 1 and unchecked gives 0.
+                byte selectedFlags = Convert.ToByte(((CheckBox)sender).Checked);
+
+                //Update all related registers
+                foreach (RelatedRegister item in relatedRegister)
+                {
+                    // One event per related register, all with the same value.
+                    EVMControlEventArgs tmp = new EVMControlEventArgs(item.bitArray, selectedFlags);
+                    OnControlChangedEvent(sender, tmp);
+                }
+            }
+        }
+
+        public void UpdateAsPerRegisterValue(byte registerValue)
+        {
+            List<RelatedRegister> relatedRegister = (List<RelatedRegister>)this.Tag;
+
+            foreach (RelatedRegister item in relatedRegister)
+            {
+                for (int i = 0; i < item.bitArray.Length; i++)
+                {
+                    // The last bit's result decides Checked, since every pass overwrites it.
+                    int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[i], item.bitArray.Length);
+                    Checked = (resultBitValue == 1) ? true : false;
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            this.CheckedChanged += new EventHandler(ControlChanged);
+        }
+
+    }
+}
+
+namespace EVTARIX.ProFramework.EVMControlsLib.Objects
+{
+    /// <summary>
+    /// Pairs a register with the bit offsets of it that one control displays.
+    /// </summary>
+    public class RelatedRegister
+    {
+        public WindowsEVMControl.Register register;
+        public byte[] bitArray;
+    }
+}
