@@ -15,6 +15,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.Objects
             set{offset = value;}
         }
         private bool bitValue;
+        /// <summary>
+        /// Value which needs to be set for this bit
+        /// </summary>
         public bool BitValue
         {
             get{return bitValue;}

@@ -8,6 +8,11 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
     public class EVMCheckBox : CheckBox, IEVMControl
     {
         public event ControlChangedEventHandler OnControlChangedEvent;
+        /// <summary>
+        /// Set while the control follows a register, so ControlChanged does not report that update
+        /// back as a user change.
+        /// </summary>
+        private bool _isChanging = false;
         private System.ComponentModel.IContainer components = null;
 
         public EVMCheckBox() : base()
@@ -49,7 +54,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, e.offset, item.bitArray.Length);
                     // Only a field value of exactly 1 checks the box; 2 or more leaves it
                     // unchecked.
+                    _isChanging = true;
                     Checked = (resultBitValue == 1) ? true : false;
+                    _isChanging = false;
                 }
             }
         }
@@ -67,8 +74,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
 
         public void ControlChanged(Object sender, EventArgs e)
         {
-            // No guard flag here, so setting Checked from a register change also raises
-            // OnControlChangedEvent.
+            if (_isChanging)
+                return;
+
             if (OnControlChangedEvent != null)
             {
                 List<RelatedRegister> relatedRegister = (List<RelatedRegister>)this.Tag;
@@ -95,7 +103,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 {
                     // The last bit's result decides Checked, since every pass overwrites it.
                     int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[i], item.bitArray.Length);
+                    _isChanging = true;
                     Checked = (resultBitValue == 1) ? true : false;
+                    _isChanging = false;
                 }
             }
         }

@@ -137,8 +137,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
         public void ControlChanged(object sender, EventArgs e)
         {
             // Set while the control is being updated from a register value, so only user changes
-            // reach listeners.
-            if (_isChanging)
+            // reach listeners. A button unchecked because its sibling was checked reports nothing;
+            // the checked sibling reports the bit.
+            if (_isChanging || !this.Checked)
                 return;
 
             if (OnControlChangedEvent != null)

@@ -8,6 +8,11 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
     public class EVMTrackBar : TrackBar, IEVMControl
     {
         public event ControlChangedEventHandler OnControlChangedEvent;
+        /// <summary>
+        /// Set while the control follows a register, so ControlChanged does not report that update
+        /// back as a user change.
+        /// </summary>
+        private bool _isChanging = false;
         private System.ComponentModel.IContainer components = null;
 
         public EVMTrackBar()
@@ -40,7 +45,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                         int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, tmpbitArray[0], item.bitArray.Length);
                         // Setting Value throws when the field value is outside Minimum..Maximum,
                         // so the range must cover the field width.
+                        _isChanging = true;
                         Value = resultBitValue;
+                        _isChanging = false;
                     }
                 }
             }
@@ -69,14 +76,18 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     // Each pass reads the same field from bitArray[0]; repeating it gives the same
                     // value.
                     int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], bitArrayLength);
+                    _isChanging = true;
                     Value = resultBitValue;
+                    _isChanging = false;
                 }
             }
         }
 
         public void ControlChanged(Object sender, EventArgs e)
         {
-            // Value set from a register also raises ValueChanged and reaches this event.
+            if (_isChanging)
+                return;
+
             if (OnControlChangedEvent != null)
             {
                 List<RelatedRegister> relatedRegister = (List<RelatedRegister>)this.Tag;

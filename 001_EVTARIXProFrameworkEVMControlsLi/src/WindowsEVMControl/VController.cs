@@ -79,7 +79,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
 
         public void ControlChanged(Object sender, EventArgs e)
         {
-            if (_isChanging)
+            // A button unchecked because its sibling was checked reports nothing; the checked
+            // sibling reports the bit.
+            if (_isChanging || !this.Checked)
                 return;
 
             if (OnControlChangedEvent != null)
