@@ -47,18 +47,12 @@ namespace Tests
             return value;
         }
 
-        /// <summary>A user's move of the track bar: its value changes and it raises Scroll.</summary>
-        private static void Slide(TrackBar trackBar, int value)
-        {
-            trackBar.Value = value;
-            typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(trackBar, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void StartShowsEveryRegisterAsTheBoardHoldsIt()
         {
             using (MainForm form = new MainForm())
             {
+                form.Show();
                 Assert.Equal("TPS65070 Control Software V." + typeof(MainForm).Assembly.GetName().Version, form.Text);
                 Assert.Equal(" USB Bridge is Operational.", form.ToolStripStatusLabel1.Text);
                 foreach (PropertyInfo property in typeof(IFormView).GetProperties().Where(p => p.PropertyType == typeof(EVMComboBox)))
@@ -169,7 +163,7 @@ namespace Tests
                 form.RegPPATH1_ACInput_ComboBox.SelectedIndex = 2;
                 form.RegINT_TSCPin_RdoButton.PerformClick();
                 form.RegPGOODMASK_Nominal_chkBox.Checked = true;
-                Slide(form.RegWLED_CTRL2_TrackBar, 100);
+                form.RegWLED_CTRL2_TrackBar.Value = 100;
 
                 Assert.Equal("100", form.LblTrackBar.Text);
                 Assert.True(AnyUnsynced(form.Register_WLED_CTRL2));

@@ -140,12 +140,17 @@ namespace TPS65070
 
         /// <summary>
         /// A move of the track bar sets WLED_CTRL2's bits 0-6 to its value minus one, the inverse
-        /// of what the presenter shows on a read.
+        /// of what the presenter shows on a read. A read sets the track bar to the bits the
+        /// register already holds, which changes nothing.
         /// </summary>
-        private void RegWLED_CTRL2_TrackBar_Scroll(object sender, EventArgs e)
+        private void RegWLED_CTRL2_TrackBar_ValueChanged(object sender, EventArgs e)
         {
             LblTrackBar.Text = RegWLED_CTRL2_TrackBar.Value.ToString();
-            Register_WLED_CTRL2.Control_OnChange(sender, new EVMControlEventArgs(new byte[] { 0, 1, 2, 3, 4, 5, 6 }, (byte)(RegWLED_CTRL2_TrackBar.Value - 1)));
+            byte field = (byte)(RegWLED_CTRL2_TrackBar.Value - 1);
+            if (EVMGenericUtils.getBitValue(Register_WLED_CTRL2.MyByteValue, 0, 7) != field)
+            {
+                Register_WLED_CTRL2.Control_OnChange(sender, new EVMControlEventArgs(new byte[] { 0, 1, 2, 3, 4, 5, 6 }, field));
+            }
         }
 
         private void InitializeComponent()
@@ -206,7 +211,7 @@ namespace TPS65070
             RegWLED_CTRL2_TrackBar.Maximum = 128;
             RegWLED_CTRL2_TrackBar.TickFrequency = 8;
             RegWLED_CTRL2_TrackBar.Width = 260;
-            RegWLED_CTRL2_TrackBar.Scroll += RegWLED_CTRL2_TrackBar_Scroll;
+            RegWLED_CTRL2_TrackBar.ValueChanged += RegWLED_CTRL2_TrackBar_ValueChanged;
             LblTrackBar.AutoSize = true;
             LblTrackBar.Text = RegWLED_CTRL2_TrackBar.Value.ToString();
             AddRow("WLED_CTRL2", Register_WLED_CTRL2,
