@@ -67,7 +67,7 @@ namespace Tests
                     Assert.Equal("0", register.HexadecimalValue);
                     Assert.False(AnyUnsynced(register));
                     Assert.Equal(register.Name != "CHGCONFIG0" && register.Name != "ADRESULT1" && register.Name != "ADRESULT2",
-                        register.DisplayWriteButton);
+                        register.Write.Visible);
                 }
                 Assert.False(Bit(form.Register_PPATH1, 7).Enabled);
                 Assert.True(Bit(form.Register_PPATH1, 0).Enabled);

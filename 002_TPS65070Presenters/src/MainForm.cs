@@ -222,7 +222,7 @@ namespace TPS65070
 
             Controls.Add(registerRows);
             Controls.Add(statusStrip1);
-            ClientSize = new Size(1180, 720);
+            ClientSize = new Size(1240, 720);
             Text = "TPS65070";
             ResumeLayout(false);
             PerformLayout();
@@ -271,11 +271,11 @@ namespace TPS65070
         {
             GroupBox group = new GroupBox();
             group.Text = text;
-            group.Size = new Size(235, 53);
+            group.Size = new Size(215, 53);
             first.Text = firstText;
-            first.Bounds = new Rectangle(8, 20, 95, 24);
+            first.Bounds = new Rectangle(8, 20, 85, 24);
             second.Text = secondText;
-            second.Bounds = new Rectangle(105, 20, 125, 24);
+            second.Bounds = new Rectangle(95, 20, 115, 24);
             group.Controls.Add(first);
             group.Controls.Add(second);
             return group;
