@@ -42,7 +42,32 @@ namespace Tests
 
                 Bit(register, 3).PerformClick();
                 Assert.Equal(1, combo.SelectedIndex);
+
+                // A field value with no item throws, and the box still takes the user's choice.
+                combo.Items.RemoveAt(3);
+                Assert.Throws<ArgumentOutOfRangeException>(() => Bit(register, 3).PerformClick());
+                combo.SelectedIndex = 0;
+                Assert.Equal(0x80, register.MyByteValue);
             }
+        }
+
+        [Fact]
+        public void BitControlsOnATwoBitFieldReadItFromItsFirstBit()
+        {
+            EVMRadioButton on = new EVMRadioButton();
+            EVMInvertedRadioButton off = new EVMInvertedRadioButton();
+            EVMCheckBox check = new EVMCheckBox();
+            on.SubscribeControlToRegister(new Register(), new byte[] { 0, 1 });
+            off.SubscribeControlToRegister(new Register(), new byte[] { 0, 1 });
+            check.SubscribeControlToRegister(new Register(), new byte[] { 0, 1 });
+
+            on.UpdateAsPerRegisterValue(0x01);
+            off.UpdateAsPerRegisterValue(0x01);
+            check.UpdateAsPerRegisterValue(0x01);
+
+            Assert.True(on.Checked);
+            Assert.False(off.Checked);
+            Assert.True(check.Checked);
         }
 
         [Fact]

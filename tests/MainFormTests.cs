@@ -54,7 +54,7 @@ namespace Tests
             {
                 form.Show();
                 Assert.Equal("TPS65070 Control Software V." + typeof(MainForm).Assembly.GetName().Version, form.Text);
-                Assert.Equal(" USB Bridge is Operational.", form.ToolStripStatusLabel1.Text);
+                Assert.Equal(" Bridge Version: 17.1.2. USB Bridge is Operational.", form.ToolStripStatusLabel1.Text);
                 foreach (PropertyInfo property in typeof(IFormView).GetProperties().Where(p => p.PropertyType == typeof(EVMComboBox)))
                 {
                     EVMComboBox combo = (EVMComboBox)property.GetValue(form);
@@ -187,7 +187,7 @@ namespace Tests
                 using (MainForm form = new MainForm())
                 {
                     form.Show();
-                    Assert.Equal(" USB Bridge is NOT Operational.", form.ToolStripStatusLabel1.Text);
+                    Assert.Equal(" USB Bridge is not attached. USB Bridge is NOT Operational.", form.ToolStripStatusLabel1.Text);
                     Assert.Equal(Color.Red, form.ToolStripStatusLabel1.ForeColor);
                     Assert.All(Registers(form), register => Assert.Equal("0", register.HexadecimalValue));
 

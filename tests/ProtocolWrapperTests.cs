@@ -64,7 +64,7 @@ namespace Tests
             bool ack = false;
             Assert.False(easyScale.IsEVMOperational());
             Assert.False(easyScale.WriteModeToDevice(true));
-            Assert.True(easyScale.WriteByteToDevice(0x42, ref ack));
+            Assert.False(easyScale.WriteByteToDevice(0x42, ref ack));
             Assert.False(ack);
 
             easyScale.Open_USB_Bridge();

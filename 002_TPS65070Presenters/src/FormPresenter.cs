@@ -295,17 +295,16 @@ namespace TPS65070.Presenters
                 view.ToolStripStatusLabel1.Text += " USB Bridge is not attached."; 
             }
 
-            // The branches below assign the label text rather than append to it. The final status
-            // is therefore one of these two messages, and red marks a bridge that is not
-            // operational.
+            // The branches below append the bridge's state to that text, and red marks a bridge
+            // that is not operational.
             if (device.AreDeviceAndBridgeConnectedAndOperational)
             {
-                view.ToolStripStatusLabel1.Text = " USB Bridge is Operational.";
+                view.ToolStripStatusLabel1.Text += " USB Bridge is Operational.";
                 view.ToolStripStatusLabel1.ForeColor = Color.Black;
             }
             else
             {
-                view.ToolStripStatusLabel1.Text = " USB Bridge is NOT Operational.";
+                view.ToolStripStatusLabel1.Text += " USB Bridge is NOT Operational.";
                 view.ToolStripStatusLabel1.ForeColor = Color.Red;
             }
         }

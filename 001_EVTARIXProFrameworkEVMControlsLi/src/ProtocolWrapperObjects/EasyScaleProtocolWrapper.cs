@@ -202,7 +202,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
         {
             try
             {
-                // With no bridge attached nothing is sent, yet the method still reports success.
+                // With no bridge attached nothing is sent, and the method reports failure.
                 if (this.device.Usb.IsBridgeAttached)
                 {
                     xUSBProtocol.xUSBProtocol.Status retStatus = device.Usb.easyScale_WriteByteToRegister_V2(device.hardwareAddress, byteValue, device.easyScaleBusSpeed, _ack,true, ref returnAck);
@@ -211,7 +211,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
                     else
                         return false;
                 }
-                return true  ;
+                return false;
             }
             catch
             {

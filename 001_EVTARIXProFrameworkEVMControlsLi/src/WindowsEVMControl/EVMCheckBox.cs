@@ -47,11 +47,10 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     }
                 }
 
-                if (bitFound)
+                if (bitFound && item.register.Contains((Control)sender))
                 {
-                    // Unlike the radio button, this reads from the changed bit's own offset, with
-                    // the field length as width.
-                    int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, e.offset, item.bitArray.Length);
+                    // The whole field is read from its first listed bit, as the radio button does.
+                    int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, item.bitArray[0], item.bitArray.Length);
                     // Only a field value of exactly 1 checks the box; 2 or more leaves it
                     // unchecked.
                     _isChanging = true;
@@ -101,8 +100,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
             {
                 for (int i = 0; i < item.bitArray.Length; i++)
                 {
-                    // The last bit's result decides Checked, since every pass overwrites it.
-                    int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[i], item.bitArray.Length);
+                    int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], item.bitArray.Length);
                     _isChanging = true;
                     Checked = (resultBitValue == 1) ? true : false;
                     _isChanging = false;

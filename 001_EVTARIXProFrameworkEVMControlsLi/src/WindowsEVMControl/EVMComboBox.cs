@@ -79,7 +79,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 byte[] bits = relatedRegister.bitArray;
                 foreach (byte bit in bits)
                 {
-                    if (bit == e.offset)
+                    if (bit == e.offset && relatedRegister.register.Contains((Control)sender))
                     {
                         // The field value becomes the index directly. For example, bits {4,5} with
                         // register 0b0010_0000 gives index 2, and a value at or beyond Items.Count
@@ -88,8 +88,14 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                         // Stops the SelectedIndexChanged raised by the assignment from being
                         // reported as a user change.
                         _isChanging = true;
-                        SelectedIndex = bitValue; 
-                        _isChanging = false;
+                        try
+                        {
+                            SelectedIndex = bitValue; 
+                        }
+                        finally
+                        {
+                            _isChanging = false;
+                        }
                     }
                 }
             }
@@ -167,8 +173,14 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 {
                     int bitValue = EVMGenericUtils.getBitValue(registerValue, relatedRegister.bitArray[0], relatedRegister.bitArray.Length);
                     _isChanging = true;
-                    SelectedIndex = bitValue;
-                    _isChanging = false;
+                    try
+                    {
+                        SelectedIndex = bitValue;
+                    }
+                    finally
+                    {
+                        _isChanging = false;
+                    }
                 }
             }
         }

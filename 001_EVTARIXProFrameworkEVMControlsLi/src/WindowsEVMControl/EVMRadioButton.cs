@@ -86,7 +86,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     }
                 }
 
-                if (isOffSetFound)
+                if (isOffSetFound && relatedRegister.register.Contains((Control)sender))
                 {
                     // Reads the whole field starting at its first listed bit. The button is
                     // checked only when the field value is exactly 1, so a two-bit field holding 3
@@ -163,15 +163,13 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
         /// <param name="registerValue">Register value whose bits would be used to update the display of control</param>
         public void UpdateAsPerRegisterValue(byte registerValue)
         {
-            // Each bit index in the list is passed as the offset, but the length is the whole
-            // list's. The last assignment wins, so for several bits the result depends on the
-            // highest listed bit.
+            // The whole field is read from its first listed bit, as on a bit change.
             List<RelatedRegister> allRegister = (List<RelatedRegister>)this.Tag;
             foreach (RelatedRegister item in allRegister)
             {
                 for (int i = 0; i < item.bitArray.Length; i++)
                 {
-                    int bitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[i], item.bitArray.Length);
+                    int bitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], item.bitArray.Length);
                     _isChanging = true;
                     this.Checked = bitValue == 1;
                     _isChanging = false;

@@ -24,7 +24,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
         public void SubscribeControlToRegister(Register register, byte[] bits)
         {
             // Subscribing again adds a handler to the new register, but setRelatedRegister drops
-            // the earlier entry.
+            // the earlier entry, so the earlier register's bit changes no longer move the slider.
             register.OnBitChangedEvent += new BitChangedEventHandler(registerBitChangedAction);
             setRelatedRegister(register, bits);
         }
@@ -38,7 +38,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 byte[] tmpbitArray = item.bitArray;
                 foreach (byte bitArray in tmpbitArray)
                 {
-                    if (bitArray == e.offset)
+                    if (bitArray == e.offset && item.register.Contains((Control)sender))
                     {
                         // The whole field is read from its first bit, so a multi-bit field needs
                         // its offsets in ascending, contiguous order.
@@ -46,8 +46,14 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                         // Setting Value throws when the field value is outside Minimum..Maximum,
                         // so the range must cover the field width.
                         _isChanging = true;
-                        Value = resultBitValue;
-                        _isChanging = false;
+                        try
+                        {
+                            Value = resultBitValue;
+                        }
+                        finally
+                        {
+                            _isChanging = false;
+                        }
                     }
                 }
             }
@@ -77,8 +83,14 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     // value.
                     int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], bitArrayLength);
                     _isChanging = true;
-                    Value = resultBitValue;
-                    _isChanging = false;
+                    try
+                    {
+                        Value = resultBitValue;
+                    }
+                    finally
+                    {
+                        _isChanging = false;
+                    }
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     }
                 }
 
-                if (bitFound)
+                if (bitFound && item.register.Contains((Control)sender))
                 {
                     // The field is read from its first listed bit, so bit arrays must list the
                     // lowest offset first and be contiguous.
@@ -110,9 +110,8 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
             {
                 for (int i = 0; i < item.bitArray.Length; i++)
                 {
-                    // Each pass reads from a different start bit, and only the last pass decides
-                    // the final Checked state.
-                    int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[i], item.bitArray.Length);
+                    // The whole field is read from its first listed bit, as on a bit change.
+                    int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], item.bitArray.Length);
                     _isChanging = true;
                     this.Checked = resultBitValue == 0 ? true : false;
                     _isChanging = false;
