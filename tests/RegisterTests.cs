@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 using EVTARIX.ProFramework.EVMControlsLib.Objects;
 using EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl;
 using Xunit;

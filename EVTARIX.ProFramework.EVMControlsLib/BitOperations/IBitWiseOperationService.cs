@@ -1,5 +1,3 @@
-using System;
-
 namespace EVTARIX.ProFramework.EVMControlsLib.BitOperations
 {
     /// <summary>

@@ -11,9 +11,8 @@ namespace EVTARIX.ProFramework.EVMControlsLib.Objects
         /// </summary>
         public static int getBitValue(byte b, int offset, int count)
         {
-            int temp = b >> offset;
-            int mask = (1 << (byte)count) - 1; //Create a "mask" of actual bits
-            return temp & mask;
+            int mask = (1 << count) - 1; //Create a "mask" of actual bits
+            return (b >> offset) & mask;
         }
     }
 }

@@ -1,6 +1,4 @@
-using System;
 using EVTARIX.ProFramework.EVMControlsLib.Objects;
-using EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,8 +1,6 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EVTARIX.ProFramework.EVMControlsLib.Objects;
-using EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl;
 using EVTARIX.ProFramework.EVMControlsLib.BitOperations;
 
 

@@ -1,6 +1,3 @@
-using System;
-using xUSBProtocol;
-
 namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
 {
     /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using xUSBProtocol;
 
 namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
 {
@@ -56,9 +54,6 @@ namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
         {
             get
             {
-                if (!device.Usb.IsBridgeAttached)
-                {
-                }
                 return device.Usb.IsBridgeAttached;
             }
             set
@@ -73,7 +68,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
             {
                 // An exact string match against the rebuilt version, so any difference in
                 // formatting counts as a mismatch.
-                return device.Usb.ProtocolVersion==(this.BridgeVersionNeeded);
+                return device.Usb.ProtocolVersion == this.BridgeVersionNeeded;
             }
             set
             {
@@ -130,14 +125,13 @@ namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
             #region Initialize Required Variables
             
             byte returnedValue = 0;
-            xUSBProtocol.xUSBProtocol.Status returnStatus = xUSBProtocol.xUSBProtocol.Status.ERROR_USB;
 
             #endregion
             // Returns 0 when the bridge is unavailable or the read fails, so 0 cannot be told
             // apart from a real register value of 0.
             if (AreDeviceAndBridgeConnectedAndOperational)
             {
-                returnStatus = device.Usb.i2cReadByteFromRegister(device.hardwareAddress, regAddress, ref returnedValue);
+                device.Usb.i2cReadByteFromRegister(device.hardwareAddress, regAddress, ref returnedValue);
             }
             return returnedValue;
         }

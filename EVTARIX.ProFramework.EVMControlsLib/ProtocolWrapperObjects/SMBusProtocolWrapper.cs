@@ -1,5 +1,4 @@
 using System;
-using xUSBProtocol;
 
 namespace EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects
 {

@@ -54,7 +54,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     // Only a field value of exactly 1 checks the box; 2 or more leaves it
                     // unchecked.
                     _isChanging = true;
-                    Checked = (resultBitValue == 1) ? true : false;
+                    Checked = resultBitValue == 1;
                     _isChanging = false;
                 }
             }
@@ -86,8 +86,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 foreach (RelatedRegister item in relatedRegister)
                 {
                     // One event per related register, all with the same value.
-                    EVMControlEventArgs tmp = new EVMControlEventArgs(item.bitArray, selectedFlags);
-                    OnControlChangedEvent(sender, tmp);
+                    OnControlChangedEvent(sender, new EVMControlEventArgs(item.bitArray, selectedFlags));
                 }
             }
         }
@@ -102,7 +101,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 {
                     int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], item.bitArray.Length);
                     _isChanging = true;
-                    Checked = (resultBitValue == 1) ? true : false;
+                    Checked = resultBitValue == 1;
                     _isChanging = false;
                 }
             }

@@ -148,8 +148,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 byte value = Convert.ToByte(((ComboBox)sender).SelectedIndex);
                 foreach (RelatedRegister item in allRegister)
                 {
-                    EVMControlEventArgs a = new EVMControlEventArgs(item.bitArray, value);
-                    OnControlChangedEvent(sender, a);
+                    OnControlChangedEvent(sender, new EVMControlEventArgs(item.bitArray, value));
                 }
             }
         }
@@ -165,11 +164,9 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
 
             foreach (RelatedRegister relatedRegister in allRegister)
             {
-                byte[] bits = relatedRegister.bitArray;
-                int bitsLenght = bits.Length;
                 // Every pass computes the same value from the first bit and the list length, so
                 // the loop only repeats one assignment.
-                for (int i = 0; i < bitsLenght; i++)
+                for (int i = 0; i < relatedRegister.bitArray.Length; i++)
                 {
                     int bitValue = EVMGenericUtils.getBitValue(registerValue, relatedRegister.bitArray[0], relatedRegister.bitArray.Length);
                     _isChanging = true;

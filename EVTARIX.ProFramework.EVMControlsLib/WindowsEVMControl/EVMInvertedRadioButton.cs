@@ -59,7 +59,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     _isChanging = true;
                     // Inversion: a field value of 0 checks the button, any non-zero value unchecks
                     // it.
-                    this.Checked = resultBitValue == 0 ? true : false;
+                    this.Checked = resultBitValue == 0;
                     _isChanging = false;
                 }
             }
@@ -95,8 +95,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 {
                     // One event per related register, each carrying that register's bit list with
                     // the same value.
-                    EVMControlEventArgs tmp = new EVMControlEventArgs(item.bitArray, selectedFlags);
-                    OnControlChangedEvent(sender, tmp);
+                    OnControlChangedEvent(sender, new EVMControlEventArgs(item.bitArray, selectedFlags));
                 }
             }
         }
@@ -113,7 +112,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                     // The whole field is read from its first listed bit, as on a bit change.
                     int resultBitValue = EVMGenericUtils.getBitValue(registerValue, item.bitArray[0], item.bitArray.Length);
                     _isChanging = true;
-                    this.Checked = resultBitValue == 0 ? true : false;
+                    this.Checked = resultBitValue == 0;
                     _isChanging = false;
                 }
             }

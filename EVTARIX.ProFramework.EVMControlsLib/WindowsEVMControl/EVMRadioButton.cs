@@ -151,8 +151,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 byte value = Convert.ToByte(((RadioButton)sender).Checked);
                 foreach (RelatedRegister item in allRegister)
                 {
-                    EVMControlEventArgs a = new EVMControlEventArgs(item.bitArray, value);
-                    OnControlChangedEvent(sender, a);
+                    OnControlChangedEvent(sender, new EVMControlEventArgs(item.bitArray, value));
                 }
             }
         }

@@ -35,14 +35,13 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
 
             foreach (RelatedRegister item in relatedRegister)
             {
-                byte[] tmpbitArray = item.bitArray;
-                foreach (byte bitArray in tmpbitArray)
+                foreach (byte bit in item.bitArray)
                 {
-                    if (bitArray == e.offset && item.register.Contains((Control)sender))
+                    if (bit == e.offset && item.register.Contains((Control)sender))
                     {
                         // The whole field is read from its first bit, so a multi-bit field needs
                         // its offsets in ascending, contiguous order.
-                        int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, tmpbitArray[0], item.bitArray.Length);
+                        int resultBitValue = EVMGenericUtils.getBitValue(e.registerValue, item.bitArray[0], item.bitArray.Length);
                         // Setting Value throws when the field value is outside Minimum..Maximum,
                         // so the range must cover the field width.
                         _isChanging = true;
@@ -77,7 +76,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
             foreach (RelatedRegister item in relatedRegister)
             {
                 int bitArrayLength = item.bitArray.Length;
-                for (int bitArray = 0; bitArray < bitArrayLength; bitArray++)
+                for (int i = 0; i < bitArrayLength; i++)
                 {
                     // Each pass reads the same field from bitArray[0]; repeating it gives the same
                     // value.
@@ -109,8 +108,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
                 //Update all related registers
                 foreach (RelatedRegister item in relatedRegister)
                 {
-                    EVMControlEventArgs tmp = new EVMControlEventArgs(item.bitArray, selectedFlags);
-                    OnControlChangedEvent(sender, tmp);
+                    OnControlChangedEvent(sender, new EVMControlEventArgs(item.bitArray, selectedFlags));
                 }
             }
         }

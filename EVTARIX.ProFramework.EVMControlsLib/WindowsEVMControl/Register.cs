@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -705,16 +704,14 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
 
             setRegisterBitValue(bit, ((Button)sender).Text);
             //Sets the Bit Value (to 0 or 1).
-            EVMControlEventArgs ce;
-            BitEventArgs be;
             // A button click is reported as a one-bit change, so Control_OnChange gets a single
             // offset and Count becomes 1, the same path the linked input controls use.
-            ce = new EVMControlEventArgs(new byte[] { bit.Offset }, System.Convert.ToByte(bit.BitValue));
+            EVMControlEventArgs ce = new EVMControlEventArgs(new byte[] { bit.Offset }, System.Convert.ToByte(bit.BitValue));
             Control_OnChange(sender, ce);
 
             // Built after Control_OnChange so the event carries the byte value the presenter has
             // just recalculated, not the value from before the click.
-            be = new BitEventArgs(bit.Offset, MyByteValue);
+            BitEventArgs be = new BitEventArgs(bit.Offset, MyByteValue);
 
             // This event's sender is the clicked button, unlike the read and write events, which
             // pass the control.
@@ -952,7 +949,7 @@ namespace EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl
         {
             // Only managed components are released here, and only when called from Dispose rather
             // than from a finalizer.
-            if (disposing == true && components != null)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }

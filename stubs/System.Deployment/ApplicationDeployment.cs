@@ -1,8 +1,6 @@
 // Stand-in for the framework's ClickOnce ApplicationDeployment, which Mono's System.Deployment
 // lacks. The program is never installed by network deployment here, so it reports that and, like
 // the real class, gives no current deployment.
-using System;
-
 namespace System.Deployment.Application
 {
     public class ApplicationDeployment
