@@ -60,7 +60,7 @@ namespace TPS65070
 
         public Register Register_CHGCONFIG1 { get; } = new Register();
         public EVMComboBox RegCONFIG1_ChargeSafetyTimer_ComboBox { get; } = new EVMComboBox();
-        public EVMComboBox RegCONFIG11_SensorType_ComboBox { get; } = new EVMComboBox();
+        public EVMComboBox RegCONFIG1_SensorType_ComboBox { get; } = new EVMComboBox();
 
         public Register Register_CHGCONFIG2 { get; } = new Register();
         public EVMComboBox RegCHGCONFIG2_ChargeVoltage_CboBox { get; } = new EVMComboBox();
@@ -172,7 +172,7 @@ namespace TPS65070
                 Pair("PBIN", RegINT_PBINInterrupt_RdoButton, "Interrupt", RegINT_PBINPin_RdoButton, "Pin"));
             AddRow("CHGCONFIG0", Register_CHGCONFIG0);
             AddRow("CHGCONFIG1", Register_CHGCONFIG1,
-                Caption("Safety timer", RegCONFIG1_ChargeSafetyTimer_ComboBox), Caption("Sensor type", RegCONFIG11_SensorType_ComboBox));
+                Caption("Safety timer", RegCONFIG1_ChargeSafetyTimer_ComboBox), Caption("Sensor type", RegCONFIG1_SensorType_ComboBox));
             AddRow("CHGCONFIG2", Register_CHGCONFIG2,
                 Caption("Charge voltage", RegCHGCONFIG2_ChargeVoltage_CboBox), Caption("Precharge", RegCHGCONFIG2_PreCharge_CboBox));
             AddRow("CHGCONFIG3", Register_CHGCONFIG3,

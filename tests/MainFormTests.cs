@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using EVTARIX.ProFramework.EVMControlsLib.Objects;
 using EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects;
 using EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl;

@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Deployment.Application;
 using System.Drawing;
 using System.Reflection;
-using System.Windows.Forms;
 using EVTARIX.ProFramework.EVMControlsLib.Objects;
 using EVTARIX.ProFramework.EVMControlsLib.ProtocolWrapperObjects;
 using EVTARIX.ProFramework.EVMControlsLib.WindowsEVMControl;
@@ -56,7 +54,7 @@ namespace TPS65070.Presenters
             view.RegPPATH1_USBInput_ComboBox.Items.AddRange(Items.RegPPATH1_USBInput_Combobox);
             view.RegPPATH1_ACInput_ComboBox.Items.AddRange(Items.RegPPATH1_ACInput_Combobox);
             view.RegCONFIG1_ChargeSafetyTimer_ComboBox.Items.AddRange(Items.CHGCONFIG1_ChargeSafetyTimer);
-            view.RegCONFIG11_SensorType_ComboBox.Items.AddRange(Items.CHGCONFIG1_SensorType);
+            view.RegCONFIG1_SensorType_ComboBox.Items.AddRange(Items.CHGCONFIG1_SensorType);
             view.RegCHGCONFIG2_PreCharge_CboBox.Items.AddRange(Items.CHGCONFIG2_PreChg);
             view.RegCHGCONFIG2_ChargeVoltage_CboBox.Items.AddRange(Items.CHGCONFIG2_ChgVoltage);
             view.RegCHGCONFIG3_CurrentFactor_CboBox.Items.AddRange(Items.CHGCONFIG3_CurrentFactor);
@@ -75,7 +73,7 @@ namespace TPS65070.Presenters
             view.RegDEFDCDC2High_OutputVoltage_cboBox.Items.AddRange(Items.RegDEFDCDC);
             view.RegDEFDCDC3Low_OutputVoltage_cboBox.Items.AddRange(Items.RegDEFDCDC);
             view.RegDEFDCDC3High_OutputVoltage_cboBox.Items.AddRange(Items.RegDEFDCDC);
-            view.RegDEFDCDC_DEFSLEW_cboBox.Items.AddRange(Items.RegDEFDLEW_OptVoltage);
+            view.RegDEFDCDC_DEFSLEW_cboBox.Items.AddRange(Items.RegDEFSLEW_OptVoltage);
             view.RegLDOCTRL1_Sequence_cboBox.Items.AddRange(Items.RegLDO_CTRL1_Seq);
             view.RegLDOCTRL1_Voltage_cboBox.Items.AddRange(Items.RegLDO_CTRL1_OptVoltage);
             view.RegWLED_CTRL1_Frequency_cboBox.Items.AddRange(Items.RegWLED_CTRL1_Frequency);
@@ -141,7 +139,7 @@ namespace TPS65070.Presenters
                     break;
                 case "CHGCONFIG1":
                     view.RegCONFIG1_ChargeSafetyTimer_ComboBox.UpdateAsPerRegisterValue(value);
-                    view.RegCONFIG11_SensorType_ComboBox.UpdateAsPerRegisterValue(value);
+                    view.RegCONFIG1_SensorType_ComboBox.UpdateAsPerRegisterValue(value);
                     break;
                 case "CHGCONFIG2":
                     view.RegCHGCONFIG2_PreCharge_CboBox.UpdateAsPerRegisterValue(value);
@@ -387,15 +385,15 @@ namespace TPS65070.Presenters
             readFromRegister((Register)sender);
             
             var regValue = ReadByteFromDevice(GetMemoryLocation(((Register)sender).Name));
-            // The mask array is used only for its first entry (start bit 0) and its length (7), so
+            // The bit array is used only for its first entry (start bit 0) and its length (7), so
             // bits 0 to 6 are covered. Bit 7 is the bit tied to the Low/High radio buttons.
-            var masks = new byte[] { 0, 1, 2, 3, 4, 5, 6};
+            var bits = new byte[] { 0, 1, 2, 3, 4, 5, 6};
             // The track bar shows one more than the field value. For example, a field value of 0
             // is shown as 1, and the largest 7-bit value, 127, is shown as 128. The track bar
             // range must accept that shifted value, or setting Value throws.
-            var value = EVMGenericUtils.getBitValue(regValue, masks[0], masks.Length) + 1;
+            var value = EVMGenericUtils.getBitValue(regValue, bits[0], bits.Length) + 1;
             view.RegWLED_CTRL2_TrackBar.Value = value;
-            view.LblTrackBar.Text = (value).ToString();
+            view.LblTrackBar.Text = value.ToString();
         }
 
         private void RegisterRead_OnClick(object sender, System.EventArgs e)
@@ -417,7 +415,7 @@ namespace TPS65070.Presenters
             view.Register_INT.SubscribeToInvertedRadioButton(view.RegINT_USBInterrupt_RdoButton);
             view.Register_INT.SubscribeToRadioButton(view.RegINT_USBPin_RdoButton);
             view.Register_CHGCONFIG1.SubscribeToComboBox(view.RegCONFIG1_ChargeSafetyTimer_ComboBox);
-            view.Register_CHGCONFIG1.SubscribeToComboBox(view.RegCONFIG11_SensorType_ComboBox);
+            view.Register_CHGCONFIG1.SubscribeToComboBox(view.RegCONFIG1_SensorType_ComboBox);
             view.Register_CHGCONFIG2.SubscribeToComboBox(view.RegCHGCONFIG2_ChargeVoltage_CboBox);
             view.Register_CHGCONFIG2.SubscribeToComboBox(view.RegCHGCONFIG2_PreCharge_CboBox);
             view.Register_CHGCONFIG3.SubscribeToComboBox(view.RegCHGCONFIG3_CurrentFactor_CboBox);
@@ -476,7 +474,7 @@ namespace TPS65070.Presenters
             view.RegINT_PBINPin_RdoButton.SubscribeControlToRegister(view.Register_INT, new byte[] { 5 });
 
             view.RegCONFIG1_ChargeSafetyTimer_ComboBox.SubscribeControlToRegister(view.Register_CHGCONFIG1, new byte[] { 6, 7 });
-            view.RegCONFIG11_SensorType_ComboBox.SubscribeControlToRegister(view.Register_CHGCONFIG1, new byte[] { 4 });
+            view.RegCONFIG1_SensorType_ComboBox.SubscribeControlToRegister(view.Register_CHGCONFIG1, new byte[] { 4 });
             view.RegCHGCONFIG2_ChargeVoltage_CboBox.SubscribeControlToRegister(view.Register_CHGCONFIG2, new byte[] { 4, 5 });
             view.RegCHGCONFIG2_PreCharge_CboBox.SubscribeControlToRegister(view.Register_CHGCONFIG2, new byte[] { 6 });
             view.RegCHGCONFIG3_CurrentFactor_CboBox.SubscribeControlToRegister(view.Register_CHGCONFIG3, new byte[] { 2, 3 });
@@ -532,11 +530,10 @@ namespace TPS65070.Presenters
         private byte GetMemoryLocation(string registerName)
         {
             byte memoryLocation = 0;
-            var name = registerName;
-            switch (name)
+            switch (registerName)
             {
                 case "PPATH1":
-                    memoryLocation = Items.RegisterPATH1_Address;
+                    memoryLocation = Items.RegisterPPATH1_Address;
                     break;
                 case "INT":
                     memoryLocation = Items.RegisterINT_Address;

@@ -37,7 +37,7 @@ namespace TPS65070.Presenters
 
         Register Register_CHGCONFIG1 { get; }
         EVMComboBox RegCONFIG1_ChargeSafetyTimer_ComboBox { get; }
-        EVMComboBox RegCONFIG11_SensorType_ComboBox { get; }
+        EVMComboBox RegCONFIG1_SensorType_ComboBox { get; }
 
         Register Register_CHGCONFIG2 { get; }
         EVMComboBox RegCHGCONFIG2_ChargeVoltage_CboBox { get; }

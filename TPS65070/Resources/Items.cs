@@ -11,7 +11,7 @@ namespace TPS65070.Resources
         public const byte DeviceAddress = 0x48;
         public const string DefaultDevicePN = "TPS65070";
 
-        public const byte RegisterPATH1_Address = 0x01;
+        public const byte RegisterPPATH1_Address = 0x01;
         public const byte RegisterINT_Address = 0x02;
         public const byte RegisterCONFIG0_Address = 0x03;
         public const byte RegisterCONFIG1_Address = 0x04;
@@ -53,7 +53,7 @@ namespace TPS65070.Resources
         public static readonly string[] CONCTRL2_Undervoltage = FieldValues(2);
         public static readonly string[] CONCTRL2_UndervoltageHysteresis = FieldValues(1);
         public static readonly string[] RegDEFDCDC = FieldValues(6);
-        public static readonly string[] RegDEFDLEW_OptVoltage = FieldValues(3);
+        public static readonly string[] RegDEFSLEW_OptVoltage = FieldValues(3);
         public static readonly string[] RegLDO_CTRL1_Seq = FieldValues(3);
         public static readonly string[] RegLDO_CTRL1_OptVoltage = FieldValues(4);
         public static readonly string[] RegWLED_CTRL1_Frequency = FieldValues(2);
